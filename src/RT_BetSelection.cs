@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using RTS;
 
 public class RT_BetSelection : MonoBehaviour {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RTS;
 
 public class RT_CameraHandler : MonoBehaviour
 {
