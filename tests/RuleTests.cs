@@ -1,0 +1,131 @@
+using System.Collections;
+using UnityEngine;
+using Xunit;
+
+// The rules the jobs rest on, on the scripts themselves in an empty world.
+public class RuleTests : World
+{
+	RT_RouletteData mData;
+
+	public RuleTests()
+	{
+		Add<AudioSource>("Sound").gameObject.AddComponent<RT_SoundManager>();
+		mData = Add<RT_RouletteData>("Data");
+		RT_RouletteData._rT_RouletteData = mData;
+	}
+
+	static GameObject Spot(string name, int amount, params int[] numbers)
+	{
+		RT_BettingObjectProperties spot = Add<RT_BettingObjectProperties>(name);
+		spot._NumberList = numbers;
+		spot._BettedAmountOnThis = amount;
+		spot._BetCategory = "OutSide";
+		return spot.gameObject;
+	}
+
+	GameObject Chip(GameObject spot, bool winning)
+	{
+		RT_CoinProperties chip = Add<RT_CoinProperties>("Chip");
+		chip._BettedObject = spot;
+		chip._IsWinningCoin = winning;
+		return chip.gameObject;
+	}
+
+	[Theory]
+	[InlineData("_StraightBetContainer", 35)]
+	[InlineData("_SpliteBetContainer", 17)]
+	[InlineData("_StreetBetContainer", 11)]
+	[InlineData("_BasketBetContainer", 11)]
+	[InlineData("_CornerBetContainer", 8)]
+	[InlineData("_FirstFiveBetContainer", 6)]
+	[InlineData("_SixLineBetContainer", 5)]
+	[InlineData("_ColumnBetContainer", 2)]
+	[InlineData("_DozenBetContainer", 2)]
+	[InlineData("_EvenOddBetContainer", 1)]
+	[InlineData("_RedBlackBetContainer", 1)]
+	[InlineData("_HighLowContainer", 1)]
+	public void EachBetTypePaysItsRatioOnItsNumbersAlone(string container, int ratio)
+	{
+		((ArrayList)typeof(RT_RouletteData).GetField(container).GetValue(mData)).Add(Spot("Bet", 10, 7, 8));
+		mData._TotalFund = 990;
+		mData._BettingAmount = 10;
+		mData.SearchWinningNumber(8);
+		Assert.Equal(10 * ratio, mData._WinningAmountPerRound);
+		Assert.Equal(990 + 10 * (ratio + 1), RT_DataHandler.GetTotalFund());
+
+		mData.SearchWinningNumber(9);
+		Assert.Equal(0, mData._WinningAmountPerRound);
+	}
+
+	[Fact]
+	public void OutsideStreaksSendTheirAchievementOnceAndResetOnALoss()
+	{
+		GameObject red = Spot("RED", 10), even = Spot("EVEN", 10);
+		red.GetComponent<RT_BettingObjectProperties>()._BetType = "RedBlack";
+		for (int round = 0; round < 4; round++)
+			RT_AchivmentHandler.OutSideAchivement(new[] { Chip(red, true), Chip(even, round != 1) });
+		Assert.Equal(1, Count("page: Send_Achievement 4"));
+		Assert.Equal(0, Count("page: Send_Achievement 3"));
+		Assert.Equal(2, RT_DataHandler.GetEvenBetWin());
+
+		RT_AchivmentHandler.OutSideAchivement(new[] { Chip(red, false) });
+		Assert.Equal(0, RT_DataHandler.GetOutSideBetWin());
+		Assert.Equal(0, RT_DataHandler.GetColorBetWin());
+	}
+
+	[Fact]
+	public void WinRatiosSendEveryTierReached()
+	{
+		RT_AchivmentHandler.AmountAchivement(12, 1);
+		RT_AchivmentHandler.AmountAchivement(4, 1);
+		RT_AchivmentHandler.AmountAchivement(35, 0);
+		Assert.Equal("page: Send_Achievement 2\npage: Send_Achievement 5\n", Output.ToString().Replace("\r", ""));
+		RT_AchivmentHandler.AmountAchivement(35, 1);
+		Assert.Equal(1, Count("page: Send_Achievement 7"));
+	}
+
+	[Fact]
+	public void ZeroHeroNeedsALoneBetThatWinsOnZero()
+	{
+		mData._StraightBetContainer.Add(Spot("Zero", 10, 0));
+		RT_AchivmentHandler.ZeroHeroAchivement(0, 350);
+		mData._DozenBetContainer.Add(Spot("Dozen", 10, 1));
+		RT_AchivmentHandler.ZeroHeroAchivement(0, 350);
+		Assert.Equal(1, Count("page: Send_Achievement 1"));
+	}
+
+	[Fact]
+	public void ChipsOnASpotAreReplacedByTheFewestThatMakeTheSameAmount()
+	{
+		RT_ObjectInstantiator instantiator = Add<RT_ObjectInstantiator>("Instantiator", false);
+		RT_ObjectInstantiator._rT_ObjectInstantiatorInstance = instantiator;
+		instantiator._Chips = new GameObject[5];
+		int[] amounts = { 1, 5, 10, 50, 100 };
+		for (int i = 0; i < 5; i++)
+		{
+			instantiator._Chips[i] = Add<RT_CoinProperties>("Chip" + amounts[i]).gameObject;
+			instantiator._Chips[i].GetComponent<RT_CoinProperties>()._CoinAmount = amounts[i];
+		}
+		RT_BetSelection._rT_BetSelectionInstance = Add<RT_BetSelection>("BetSelection", false);
+		RT_ReplaceWithMinimum replace = Add<RT_ReplaceWithMinimum>("Replace");
+		Frames(1);
+
+		GameObject spot = Spot("Bet", 0);
+		RT_BettingObjectProperties properties = spot.GetComponent<RT_BettingObjectProperties>();
+		foreach (int amount in new[] { 5, 1, 1, 1, 1, 1 })
+		{
+			GameObject chip = Object.Instantiate(instantiator._Chips[amount == 5 ? 1 : 0]) as GameObject;
+			RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Add(chip);
+			RT_BetSelection._rT_BetSelectionInstance.UpdateBettingObjectProperTies(chip, spot);
+		}
+		replace.CheckforCoinReplacementWithMinimum(properties._BettedAmountOnThis, 5, spot);
+		Assert.Single(properties._BettedCoinOnThis);
+		Assert.Equal(10, ((GameObject)properties._BettedCoinOnThis[0]).GetComponent<RT_CoinProperties>()._CoinAmount);
+		Assert.Equal("BettedChip", ((GameObject)properties._BettedCoinOnThis[0]).tag);
+		Assert.Single(RT_BetSelection._rT_BetSelectionInstance._ChipContainer);
+
+		GameObject kept = (GameObject)properties._BettedCoinOnThis[0];
+		replace.CheckforCoinReplacementWithMinimum(10, 5, spot);
+		Assert.Same(kept, properties._BettedCoinOnThis[0]);
+	}
+}
