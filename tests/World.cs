@@ -17,13 +17,39 @@ public abstract class World : IDisposable
 
 	protected World()
 	{
+		ResetStatics();
+		PlayerPrefs.DeleteAll();
+		Console.SetOut(Output);
+		Player.Start();
+	}
+
+	static void ResetStatics()
+	{
 		foreach (Type type in typeof(RT_DataHandler).Assembly.GetTypes())
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (!field.IsLiteral && !field.IsInitOnly)
 					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		PlayerPrefs.DeleteAll();
-		Console.SetOut(Output);
-		Player.Start();
+	}
+
+	// Starts the program as the start command does (saved state kept), and lets the menu come up.
+	protected static void Launch()
+	{
+		ResetStatics();
+		Player.Start(Levels.Level0, Levels.Level1);
+		Player.Command("wait 1");
+	}
+
+	protected static void Do(params string[] commands)
+	{
+		foreach (string command in commands)
+			Player.Command(command);
+	}
+
+	protected string[] Show()
+	{
+		int start = Output.ToString().Length;
+		Player.Command("show");
+		return Output.ToString().Substring(start).Replace("\r", "").Split('\n');
 	}
 
 	public void Dispose()
