@@ -249,7 +249,7 @@ public class RT_RouletteData : MonoBehaviour
 					CoinOnWinningBet(BettdedObject);
 					WinningAmount=WinningAmount+(Amount*ratio);
 					_ActualWinningAmountPerRound+=(Amount*(ratio+1));
-					_TotalWinningAmount+=WinningAmount;
+					_TotalWinningAmount+=Amount*ratio;
 					break;
 				}
 			}

@@ -10,7 +10,7 @@ public class RuleTests : World
 	public RuleTests()
 	{
 		Add<AudioSource>("Sound").gameObject.AddComponent<RT_SoundManager>();
-		mData = Add<RT_RouletteData>("Data");
+		mData = Add<RT_RouletteData>("Data", false);
 		RT_RouletteData._rT_RouletteData = mData;
 	}
 
@@ -127,5 +127,57 @@ public class RuleTests : World
 		GameObject kept = (GameObject)properties._BettedCoinOnThis[0];
 		replace.CheckforCoinReplacementWithMinimum(10, 5, spot);
 		Assert.Same(kept, properties._BettedCoinOnThis[0]);
+	}
+
+	[Fact]
+	public void BetsAreClearedWhenTheSavedFundCannotCoverThemAgain()
+	{
+		RT_BetSelection._rT_BetSelectionInstance = Add<RT_BetSelection>("BetSelection", false);
+		RT_BetRemover._rT_BetRemoverIntance = Add<RT_BetRemover>("BetRemover", false);
+		GameObject spot = Spot("Bet", 10, 7);
+		spot.GetComponent<RT_BettingObjectProperties>()._BettingIsDoneOnThis = true;
+		mData._DozenBetContainer.Add(spot);
+		RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Add(Chip(spot, false));
+		mData._TotalFund = 5;
+		mData._BettingAmount = 10;
+		mData.SearchWinningNumber(8);
+		Assert.Equal(5, RT_DataHandler.GetTotalFund());
+		Assert.Empty(mData._DozenBetContainer);
+		Assert.Empty(RT_BetSelection._rT_BetSelectionInstance._ChipContainer);
+		Assert.Equal(0, spot.GetComponent<RT_BettingObjectProperties>()._BettedAmountOnThis);
+		Assert.Equal(0, mData._BettingAmount);
+	}
+
+	[Fact]
+	public void HistoryKeepsTheLastFiveNumbersInTheirColours()
+	{
+		GamePlayScreenHandler screen = Add<GamePlayScreenHandler>("GamePlayScreen");
+		screen.enabled = false;
+		screen._HistoryText = new GUIText[6];
+		for (int i = 0; i < 6; i++)
+			screen._HistoryText[i] = Add<GUIText>("History" + i);
+		RT_HistoryHandler history = Add<RT_HistoryHandler>("HistoryHandler");
+		history._WinnigNoBgPrefb = new GameObject("WinningNoBg");
+		Add<GUIText>("WinningNo").transform.parent = history._WinnigNoBgPrefb.transform;
+		Frames(1);
+		int[] numbers = { 1, 2, 0, -1, 5, 36 };
+		for (int i = 0; i < numbers.Length; i++)
+		{
+			mData.NoOfSpinCount = i;
+			history.DisableAnimtionObject();
+			mData.NoOfSpinCount++;
+			history.CreateHiostory(numbers[i], i);
+		}
+		string[] shown = { "2", "0", "00", "5", "36" };
+		for (int i = 0; i < 5; i++)
+		{
+			GUIText text = screen._HistoryText[i == 4 ? 0 : i + 1];
+			Assert.True(text.gameObject.activeSelf);
+			Assert.Equal(shown[i], text.text);
+		}
+		Assert.False(screen._HistoryText[5].gameObject.activeSelf);
+		Assert.Equal(new Color(0f, 0f, 0f, 0f), screen._HistoryText[1].color);
+		Assert.Equal(new Color(0f, 1f, 0f, 0f), screen._HistoryText[3].color);
+		Assert.Equal(new Color(1f, 0f, 0f, 0f), screen._HistoryText[0].color);
 	}
 }
