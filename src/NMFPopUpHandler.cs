@@ -97,7 +97,7 @@ public class NMFPopUpHandler : GUIItemsManager
 			MainMenuHandler mHandler = temp.GetComponent("MainMenuHandler") as MainMenuHandler;
 			mHandler.EnableAllButtons();
 			mHandler._PopUpScreenObject.GetComponent<TableselectionPopUpHandler>()._tableselectionPopUpHandler._ButtonTableSelection2.setDisabled(false);
-			mHandler._PopUpScreenObject.GetComponent<TableselectionPopUpHandler>()._tableselectionPopUpHandler._ButtonTableSelection2.setDisabled(false);
+			mHandler._PopUpScreenObject.GetComponent<TableselectionPopUpHandler>()._tableselectionPopUpHandler._ButtonTableSelection3.setDisabled(false);
 			
 		}
 		DestroyNMFScreen();

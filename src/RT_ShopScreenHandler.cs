@@ -182,7 +182,7 @@ public class RT_ShopScreenHandler : GUIItemsManager
 			MainMenuHandler mHandler = temp.GetComponent("MainMenuHandler") as MainMenuHandler;
 			mHandler.EnableAllButtons();
 			mHandler._PopUpScreenObject.GetComponent<TableselectionPopUpHandler>()._tableselectionPopUpHandler._ButtonTableSelection2.setDisabled(false);
-			mHandler._PopUpScreenObject.GetComponent<TableselectionPopUpHandler>()._tableselectionPopUpHandler._ButtonTableSelection2.setDisabled(false);
+			mHandler._PopUpScreenObject.GetComponent<TableselectionPopUpHandler>()._tableselectionPopUpHandler._ButtonTableSelection3.setDisabled(false);
 
 		}
 		RT_DataHandler.AnimationIsDone = true;
