@@ -105,6 +105,7 @@ public class NMFPopUpHandler : GUIItemsManager
 	
 	void DestroyNMFScreen()
 	{
+		RT_DataHandler.FundScreen = false;
 		Destroy(mTranBg);
 		Destroy(gameObject);
 	}

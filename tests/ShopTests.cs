@@ -24,6 +24,8 @@ public class ShopTests : World
 		Do("click ButtonPlay", "wait 1", "click ButtonShop", "wait 1");
 		Assert.Contains("ShopFund: 10", Show());
 		Assert.DoesNotContain("NotEnoughMoney [NotEnoughMoney]", Show());
+		Do("click ButtonBack", "wait 1", "key Escape");
+		Assert.True(Player.HasQuit);
 	}
 
 	[Fact]
