@@ -182,7 +182,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
 	}
 
 	public struct LayerMask
@@ -233,7 +232,7 @@ namespace UnityEngine
 				if (!inside && near <= far)
 				{
 					hitInfo.collider = box;
-					hitInfo.distance = distance = near;
+					distance = near;
 				}
 			}
 			return hitInfo.collider != null;

@@ -172,7 +172,6 @@ namespace UnityEngine
 			sPendingDestroy.Clear();
 			sLevels = levels;
 			sLevelToLoad = levels.Length > 0 ? 0 : -1;
-			Time.time = 0f;
 			Input.Release();
 			AudioListener.volume = 1f;
 			Application.sQuit = false;
@@ -223,7 +222,6 @@ namespace UnityEngine
 			sPendingDestroy.Clear();
 			sBehaviours.RemoveAll(b => b.mDestroyed);
 			LoadPendingLevel();
-			Time.time += Time.deltaTime;
 			Input.EndFrame();
 		}
 	}
@@ -262,7 +260,6 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time;
 		public static float deltaTime { get { return 1f / 60f; } }
 		public static float timeScale = 1f;
 	}

@@ -38,11 +38,6 @@ namespace UnityEngine
 			t = Mathf.Clamp01(t);
 			return from + (to - from) * t;
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
