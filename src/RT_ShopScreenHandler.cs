@@ -207,6 +207,7 @@ public class RT_ShopScreenHandler : GUIItemsManager
 	
 	void ReloadScene()
 	{
+		RT_DataHandler.ShopScreen = false;
 		Application.LoadLevel(0);
 	}
 	

@@ -88,6 +88,13 @@ public class ShopTests : World
 	}
 
 	[Fact]
+	public void EscapeQuitsTheMenuAfterTheShopsHomeFromTheTable()
+	{
+		Do("click ButtonPlay", "wait 3", "click ButtonShop", "wait 2", "click ButtonHome", "wait 3", "key Escape");
+		Assert.True(Player.HasQuit);
+	}
+
+	[Fact]
 	public void BothTableButtonsComeBackAfterTheShop()
 	{
 		Do("click ButtonTableSelection1", "wait 1", "click ButtonShop", "wait 1", "click ButtonBack", "wait 1", "click ButtonTableSelection3", "wait 1");
