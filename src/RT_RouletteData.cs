@@ -93,6 +93,8 @@ public class RT_RouletteData : MonoBehaviour
 	{
 		_WinningAmountPerRound=0;
 		_ActualWinningAmountPerRound=0;
+		foreach(GameObject Coin in RT_BetSelection._rT_BetSelectionInstance._ChipContainer)
+			Coin.GetComponent<RT_CoinProperties>()._IsWinningCoin=false;
 		if(_StraightBetContainer.Count>0)
 		{
 			foreach(GameObject Bet in _StraightBetContainer)

@@ -12,6 +12,7 @@ public class RuleTests : World
 		Add<AudioSource>("Sound").gameObject.AddComponent<RT_SoundManager>();
 		mData = Add<RT_RouletteData>("Data", false);
 		RT_RouletteData._rT_RouletteData = mData;
+		RT_BetSelection._rT_BetSelectionInstance = Add<RT_BetSelection>("BetSelection", false);
 	}
 
 	static GameObject Spot(string name, int amount, params int[] numbers)
@@ -74,6 +75,25 @@ public class RuleTests : World
 	}
 
 	[Fact]
+	public void AChipThatWonOnceDoesNotCountInTheRoundsItLoses()
+	{
+		GameObject even = Spot("EVEN", 10, 2, 4);
+		GameObject chip = Chip(even, false);
+		even.GetComponent<RT_BettingObjectProperties>()._BettedCoinOnThis.Add(chip);
+		mData._EvenOddBetContainer.Add(even);
+		RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Add(chip);
+		mData._TotalFund = 990;
+		mData._BettingAmount = 10;
+		foreach (int number in new[] { 4, 3 })
+		{
+			mData.SearchWinningNumber(number);
+			RT_AchivmentHandler.OutSideAchivement(RT_BetSelection._rT_BetSelectionInstance._ChipContainer.ToArray());
+		}
+		Assert.Equal(0, RT_DataHandler.GetEvenBetWin());
+		Assert.Equal(0, RT_DataHandler.GetOutSideBetWin());
+	}
+
+	[Fact]
 	public void WinRatiosSendEveryTierReached()
 	{
 		RT_AchivmentHandler.AmountAchivement(12, 1);
@@ -106,7 +126,6 @@ public class RuleTests : World
 			instantiator._Chips[i] = Add<RT_CoinProperties>("Chip" + amounts[i]).gameObject;
 			instantiator._Chips[i].GetComponent<RT_CoinProperties>()._CoinAmount = amounts[i];
 		}
-		RT_BetSelection._rT_BetSelectionInstance = Add<RT_BetSelection>("BetSelection", false);
 		RT_ReplaceWithMinimum replace = Add<RT_ReplaceWithMinimum>("Replace");
 		Frames(1);
 
@@ -132,7 +151,6 @@ public class RuleTests : World
 	[Fact]
 	public void BetsAreClearedWhenTheSavedFundCannotCoverThemAgain()
 	{
-		RT_BetSelection._rT_BetSelectionInstance = Add<RT_BetSelection>("BetSelection", false);
 		RT_BetRemover._rT_BetRemoverIntance = Add<RT_BetRemover>("BetRemover", false);
 		GameObject spot = Spot("Bet", 10, 7);
 		spot.GetComponent<RT_BettingObjectProperties>()._BettingIsDoneOnThis = true;
