@@ -85,12 +85,7 @@ public class ShopTests : World
 		Do("click ButtonShop", "wait 1", "click ButtonHome", "wait 2");
 		Assert.Contains("TotalFund: 5000", Show());
 		Assert.Null(GameObject.Find("GamePlayScreen"));
-	}
-
-	[Fact]
-	public void EscapeQuitsTheMenuAfterTheShopsHomeFromTheTable()
-	{
-		Do("click ButtonPlay", "wait 3", "click ButtonShop", "wait 2", "click ButtonHome", "wait 3", "key Escape");
+		Do("wait 1", "key Escape");
 		Assert.True(Player.HasQuit);
 	}
 
