@@ -91,7 +91,6 @@ public class RT_BetSelection : MonoBehaviour {
 				RendererOff(_BettingObjects);
 				if(mBettIsSelected)
 				{
-					RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._CoinPlaced);
 					int multivalue=BettingAmount(mSelectedBettingObject);
 					if(RT_RouletteData._rT_RouletteData._TotalFund>=mSelectedCoin.GetComponent<RT_CoinProperties>()._CoinAmount*multivalue
 						&& RT_RouletteData._rT_RouletteData._BettingAmount+mSelectedCoin.GetComponent<RT_CoinProperties>()._CoinAmount*multivalue <=RT_RouletteData._MaxTableBet)
@@ -136,6 +135,7 @@ public class RT_BetSelection : MonoBehaviour {
 						}
 					}
 				    mSelectedBettingObject=null;
+				    mBettIsSelected=false;
 				}
 				else{
 					RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._CoinMissed);

@@ -62,10 +62,16 @@ public class GamePlayTests : World
 	}
 
 	[Fact]
-	public void APlacedChipDraggedOffTheSpotsIsTakenBack()
+	public void ChipsLetGoOffTheSpotsGoBack()
 	{
 		Play();
-		Do("drag Chip3(Clone) Straight17", "wait 1", "drag Chip3(Clone)(Clone) TableSurface", "wait 1");
+		Do("drag Chip3(Clone) Straight17", "wait 1");
+		GameObject surface = GameObject.Find("TableSurface");
+		surface.SetActive(false);
+		Do("drag Chip1(Clone) Chip1(Clone)", "wait 1");
+		Assert.Equal(1, Count("sound: CoinMissed"));
+		surface.SetActive(true);
+		Do("drag Chip3(Clone)(Clone) TableSurface", "wait 1");
 		Assert.Contains("Fund: 5000", Show());
 		Assert.Contains("ButtonSpin [ButtonSpin-Disabled]", Show());
 		Assert.Empty(RT_RouletteData._rT_RouletteData._StraightBetContainer);
