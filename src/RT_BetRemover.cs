@@ -33,7 +33,6 @@ public class RT_BetRemover : MonoBehaviour
 		{
 		   bettingobjectproperty._XPosition+=0.001f;
 		   bettingobjectproperty._YPosition-=0.005f;
-		   bettingobjectproperty._ZPosition=bettingobjectproperty._ZPosition;
 		   bettingobjectproperty._BettedAmountOnThis-=SelectedCoin.GetComponent<RT_CoinProperties>()._CoinAmount;
 		   bettingobjectproperty._BettedCoinOnThis.Remove(SelectedCoin);
 		}else{
@@ -197,6 +196,6 @@ public class RT_BetRemover : MonoBehaviour
 	}
 	public void RemoveCoinFromContainer(GameObject Coin)
 	{
-		RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Remove((GameObject)Coin);
+		RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Remove(Coin);
 	}
 }

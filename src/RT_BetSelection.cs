@@ -301,7 +301,6 @@ public class RT_BetSelection : MonoBehaviour {
 		{
 			bettedobjectproperty._XPosition-=0.001f;	/**\this value is used Because**/
 			bettedobjectproperty._YPosition+=0.005f;	/**\ of proper placing of coin*/
-			bettedobjectproperty._ZPosition=bettedobjectproperty._ZPosition;
 			bettedobjectproperty._BettedAmountOnThis+=BettedCoin.GetComponent<RT_CoinProperties>()._CoinAmount;
 			bettedobjectproperty._BettedCoinOnThis.Add(BettedCoin);
 		}else{

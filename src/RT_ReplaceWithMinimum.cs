@@ -61,11 +61,10 @@ public class RT_ReplaceWithMinimum : MonoBehaviour
 			for(int j=0;j<TempChips;j++)
 			{
 				GameObject NewCoin=Instantiate(Coins[4-i],new Vector3(BettedObject.transform.position.x+br._XPosition,0.127f+br._YPosition,BettedObject.transform.position.z+br._ZPosition),Coins[4-i].transform.rotation)as GameObject;
-				Vector3 IsInitialPosition=CoinInitialPos[4-i];
 				NewCoin.tag="BettedChip";
 				RT_CoinProperties NewCoinProperties=NewCoin.GetComponent<RT_CoinProperties>();
 				NewCoinProperties._BettedObject=BettedObject;
-				NewCoinProperties._IntialPosition=IsInitialPosition;
+				NewCoinProperties._IntialPosition=CoinInitialPos[4-i];
 				RT_BetSelection._rT_BetSelectionInstance.UpdateBettingObjectProperTies(NewCoin,BettedObject);
 				RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Add(NewCoin);
 				

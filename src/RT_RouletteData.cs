@@ -422,9 +422,8 @@ public class RT_RouletteData : MonoBehaviour
 	/// </param>
 	public void WinAndLossCoinAnimation(List<GameObject> DummyCoinContainer)
 	{
-		foreach(GameObject Obj in DummyCoinContainer)
+		foreach(GameObject Coin in DummyCoinContainer)
 		{
-			GameObject Coin=Obj;
 			if(Coin.GetComponent<RT_CoinProperties>()._IsWinningCoin)
 			{
 				

@@ -117,8 +117,7 @@ public class RT_ShopScreenHandler : GUIItemsManager
 	
 	void IncreaseFund(int _noOfCoins)
 	{
-		int mFund = RT_DataHandler.GetTotalFund();
-		RT_DataHandler.SetTotalFund(mFund+_noOfCoins);
+		RT_DataHandler.SetTotalFund(RT_DataHandler.GetTotalFund()+_noOfCoins);
 		PlayerPrefs.SetInt("Purchase",1);
 		_RemoveAddsText.gameObject.SetActive(false);
 	}
