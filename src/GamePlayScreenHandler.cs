@@ -48,21 +48,21 @@ public class GamePlayScreenHandler : GUIItemsManager
 			{
 				RT_DataHandler.RouletteRotation=true;
 				RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._Spin);
-				RT_HistoryHandler._rT_HistoryHandler.DisableAnimtionObject();
+				RT_HistoryHandler._rT_HistoryHandler.DisableAnimationObject();
 				RT_RouletteData._rT_RouletteData.NoOfSpinCount++;
 				RT_BetSelection._rT_BetSelectionInstance.SetTouchEnable(false);
 				RT_RouletteData._rT_RouletteData.UpdateButtonDisableStatus(true,true,true);
 				StartCoroutine("FadeOutScreenItem");
-				RT_ObjectInstantiator._rT_ObjectInstantiatorInstance.MoveDowCoins();
+				RT_ObjectInstantiator._rT_ObjectInstantiatorInstance.MoveDownCoins();
 				
 			}
 			else if(item.name=="ButtonClear")
 			{
 				RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._Clear);
 				RT_BetSelection._rT_BetSelectionInstance.SetTouchEnable(false);
-				RT_BetRemover._rT_BetRemoverIntance.RestoreBettedColliderData(RT_BetSelection._rT_BetSelectionInstance._ChipContainer);
-				RT_BetRemover._rT_BetRemoverIntance.DestroyAllBettededCoin(RT_BetSelection._rT_BetSelectionInstance._ChipContainer);
-				RT_BetRemover._rT_BetRemoverIntance.ClearBetContainer();
+				RT_BetRemover._rT_BetRemoverInstance.RestoreBettedColliderData(RT_BetSelection._rT_BetSelectionInstance._ChipContainer);
+				RT_BetRemover._rT_BetRemoverInstance.DestroyAllBettedCoin(RT_BetSelection._rT_BetSelectionInstance._ChipContainer);
+				RT_BetRemover._rT_BetRemoverInstance.ClearBetContainer();
 				RT_RouletteData._rT_RouletteData.UpdateFundtext(RT_RouletteData._rT_RouletteData._TotalFund,
 				                                                RT_RouletteData._rT_RouletteData._TotalWinningAmount,
 				                                                RT_RouletteData._rT_RouletteData._BettingAmount);

@@ -18,29 +18,29 @@ public class RT_AchivmentHandler : MonoBehaviour {
     public static void OutSideAchivement(GameObject[] Coins)
     {
         bool WinnerExist = false;
-        bool ReadBlackWinner = false;
+        bool RedBlackWinner = false;
         bool EvenBetWinner = false;
 
         for (int i = 0; i < Coins.Length; i++)
         {
-            RT_CoinProperties _rT_CoinProperties = Coins[i].GetComponent<RT_CoinProperties>();
+            RT_CoinProperties coinProperties = Coins[i].GetComponent<RT_CoinProperties>();
             
-            if (_rT_CoinProperties._IsWinningCoin)
+            if (coinProperties._IsWinningCoin)
             {
-                RT_BettingObjectProperties _rT_BettingObjectProperties = _rT_CoinProperties._BettedObject.GetComponent<RT_BettingObjectProperties>();
+                RT_BettingObjectProperties bettingObjectProperties = coinProperties._BettedObject.GetComponent<RT_BettingObjectProperties>();
                 
 
                 // Only winning chips on outside bets count here; the two inner flags record
                 // whether any such chip was on a red/black bet or on the object named EVEN.
-                if (_rT_BettingObjectProperties._BetCategory == "OutSide")
+                if (bettingObjectProperties._BetCategory == "OutSide")
                 {
                     WinnerExist = true;
 
-                    if (_rT_BettingObjectProperties._BetType == "RedBlack")
+                    if (bettingObjectProperties._BetType == "RedBlack")
                     {
-                        ReadBlackWinner = true;
+                        RedBlackWinner = true;
                     }
-                    if (_rT_CoinProperties._BettedObject.name == "EVEN")
+                    if (coinProperties._BettedObject.name == "EVEN")
                     {
                         EvenBetWinner = true;
                     }
@@ -54,7 +54,7 @@ public class RT_AchivmentHandler : MonoBehaviour {
         {
             RT_DataHandler.SetOutSideBetWin(RT_DataHandler.GetOutSideBetWin() + 1);
 
-            if (ReadBlackWinner)
+            if (RedBlackWinner)
             {
                 RT_DataHandler.SetColorBetWin(RT_DataHandler.GetColorBetWin() + 1);
             }
@@ -101,20 +101,20 @@ public class RT_AchivmentHandler : MonoBehaviour {
     /// and "5". A ratio from 2 up to but not including 5 sends nothing, and a zero stake sends
     /// nothing. No flag stops the same ids from being sent again on later rounds.
     /// </summary>
-    public static void AmountAchivement(int PerRoundWinningAmount, int betttedAmount)
+    public static void AmountAchivement(int PerRoundWinningAmount, int bettedAmount)
     {
-        if (PerRoundWinningAmount >= betttedAmount * 2 && betttedAmount != 0)
+        if (PerRoundWinningAmount >= bettedAmount * 2 && bettedAmount != 0)
         {
-            if (PerRoundWinningAmount >= betttedAmount * 5 && betttedAmount != 0)
+            if (PerRoundWinningAmount >= bettedAmount * 5 && bettedAmount != 0)
             {
                 ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Achievement, "2", null);
-                if (PerRoundWinningAmount >= betttedAmount * 10 && betttedAmount != 0)
+                if (PerRoundWinningAmount >= bettedAmount * 10 && bettedAmount != 0)
                 {
                     ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Achievement, "5", null);
-                    if (PerRoundWinningAmount >= betttedAmount * 25 && betttedAmount != 0)
+                    if (PerRoundWinningAmount >= bettedAmount * 25 && bettedAmount != 0)
                     {
                         ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Achievement, "6", null);
-                        if (PerRoundWinningAmount >= betttedAmount * 35 && betttedAmount != 0)
+                        if (PerRoundWinningAmount >= bettedAmount * 35 && bettedAmount != 0)
                         {
                             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Send_Achievement, "7", null);
                         }

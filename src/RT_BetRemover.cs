@@ -3,12 +3,12 @@ using System.Collections;
 
 public class RT_BetRemover : MonoBehaviour
 {
-	public static RT_BetRemover _rT_BetRemoverIntance=null;
+	public static RT_BetRemover _rT_BetRemoverInstance=null;
 	
 	void Start()
 	{
 		
-		_rT_BetRemoverIntance=this;
+		_rT_BetRemoverInstance=this;
 	}
 	public void UpdateCoinProperties(GameObject SelectedCoin)
 	{
@@ -26,7 +26,7 @@ public class RT_BetRemover : MonoBehaviour
 		}
 		BetChecker(BettedObject,SelectedCoin);
 	}
-	public void UpdateBettingObjectProperTies(GameObject BettedObject,GameObject SelectedCoin)
+	public void UpdateBettingObjectProperties(GameObject BettedObject,GameObject SelectedCoin)
 	{
 		RT_BettingObjectProperties bettingobjectproperty=BettedObject.GetComponent<RT_BettingObjectProperties>();
 		if(bettingobjectproperty)
@@ -66,53 +66,53 @@ public class RT_BetRemover : MonoBehaviour
 		}
 		
 	}
-	public void BetChecker(GameObject BetttedObject,GameObject SelectedCoin)
+	public void BetChecker(GameObject BettedObject,GameObject SelectedCoin)
 	{
-		UpdateBettingObjectProperTies(BetttedObject,SelectedCoin);
+		UpdateBettingObjectProperties(BettedObject,SelectedCoin);
 		UpdateFund(SelectedCoin);
 		RT_RouletteData._rT_RouletteData.UpdateFundtext(RT_RouletteData._rT_RouletteData._TotalFund,
 			                                            RT_RouletteData._rT_RouletteData._TotalWinningAmount,
 			                                            RT_RouletteData._rT_RouletteData._BettingAmount);
-       RT_BettingObjectProperties bettingproperties=BetttedObject.GetComponent<RT_BettingObjectProperties>();
+       RT_BettingObjectProperties bettingproperties=BettedObject.GetComponent<RT_BettingObjectProperties>();
        if(bettingproperties)
        {
        	   	switch(bettingproperties._BetType)
 			{	
 				case "Straight":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._StraightBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._StraightBetContainer);
 					break;
 				case "Split":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._SpliteBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._SpliteBetContainer);
 					break;
 				case "Street":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._StreetBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._StreetBetContainer);
 					break;	
 				case "Basket":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._BasketBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._BasketBetContainer);
 					break;
 				case "Corner":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._CornerBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._CornerBetContainer);
 					break;
 				 case "FirstFive":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._FirstFiveBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._FirstFiveBetContainer);
 					break;
 				 case "SixLine":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._SixLineBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._SixLineBetContainer);
 					break;
 				 case "Column":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._ColumnBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._ColumnBetContainer);
 					break;
 				 case "Dozen":
-					 RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._DozenBetContainer);
+					 RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._DozenBetContainer);
 					break;
 				 case "EvenOdd":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._EvenOddBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._EvenOddBetContainer);
 					break;	
 				 case "RedBlack":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._RedBlackBetContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._RedBlackBetContainer);
 					break;
 				 case "HighLow":
-					RemoveBet(BetttedObject,RT_RouletteData._rT_RouletteData._HighLowContainer);
+					RemoveBet(BettedObject,RT_RouletteData._rT_RouletteData._HighLowContainer);
 					break;
 			}
 
@@ -120,7 +120,7 @@ public class RT_BetRemover : MonoBehaviour
        
 		
 	}
-	public void DestroyAllBettededCoin(System.Collections.Generic.List<GameObject> BettedCoins)
+	public void DestroyAllBettedCoin(System.Collections.Generic.List<GameObject> BettedCoins)
 	{
 		foreach(GameObject coin in BettedCoins)
 		{

@@ -57,8 +57,8 @@ public class RT_BetSelection : MonoBehaviour {
 							RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._CoinSelected);
 							mDetectedCoin=mHit.collider.gameObject;
 							mSelectedCoin=mDetectedCoin;
-							RT_BetRemover._rT_BetRemoverIntance.RemoveCoinFromContainer(mSelectedCoin);
-							RT_BetRemover._rT_BetRemoverIntance.UpdateCoinProperties(mDetectedCoin);
+							RT_BetRemover._rT_BetRemoverInstance.RemoveCoinFromContainer(mSelectedCoin);
+							RT_BetRemover._rT_BetRemoverInstance.UpdateCoinProperties(mDetectedCoin);
 							if(RT_RouletteData._rT_RouletteData._BettingAmount==0)
 							{
 								RT_RouletteData._rT_RouletteData.UpdateButtonDisableStatus(true,false,true);	
@@ -70,7 +70,7 @@ public class RT_BetSelection : MonoBehaviour {
 						{
 							RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._CoinSelected);
 							mDetectedCoin=mHit.collider.gameObject;
-							mSelectedCoin=InstantiateSeleectedChip(mDetectedCoin);
+							mSelectedCoin=InstantiateSelectedChip(mDetectedCoin);
 							mSelectedCoin.GetComponent<RT_CoinProperties>()._IntialPosition=mHit.collider.transform.position;
 							mCoinIsSelected=true;
 						}
@@ -112,8 +112,8 @@ public class RT_BetSelection : MonoBehaviour {
 						{
 							RT_SoundManager._rT_SoundManager.PlayAudioClip(RT_SoundManager._rT_SoundManager._NotEnoughAmount);
 							
-							GameObject NMFScreen=GameObject.Find("MAXLIMIT");
-							if(NMFScreen==null){
+							GameObject MTLScreen=GameObject.Find("MAXLIMIT");
+							if(MTLScreen==null){
 							Instantiate(_MTLScreen);
 							}
 							Animations.Move(iscoin,iscoin.transform.position,
@@ -237,7 +237,7 @@ public class RT_BetSelection : MonoBehaviour {
 				break;
 		}
 		
-		UpdateBettingObjectProperTies(SelectedCoin,BettingObject);
+		UpdateBettingObjectProperties(SelectedCoin,BettingObject);
 		UpdateCoinProperties(SelectedCoin,BettingObject);
 		UpdateFund(SelectedCoin);
 		
@@ -267,9 +267,9 @@ public class RT_BetSelection : MonoBehaviour {
 	{
 		
 		RT_BettingObjectProperties bettingobjectproperty= BettingObject.GetComponent<RT_BettingObjectProperties>();
-		GameObject[] RelatedcObject=bettingobjectproperty._RaceTrackBetRelatedObjects;
+		GameObject[] RelatedObjects=bettingobjectproperty._RaceTrackBetRelatedObjects;
 		
-		foreach(GameObject g in RelatedcObject)
+		foreach(GameObject g in RelatedObjects)
 		{
 			GameObject newchip=Instantiate(SelectedCoin) as GameObject;
 			AddCoinInContainer(newchip);
@@ -294,7 +294,7 @@ public class RT_BetSelection : MonoBehaviour {
 			Debug.Log("StoreBet()... Betting Objectr Properties Script Not Found.....");
 		}
 	}
-	public void UpdateBettingObjectProperTies(GameObject BettedCoin,GameObject BettedObject)
+	public void UpdateBettingObjectProperties(GameObject BettedCoin,GameObject BettedObject)
 	{
 		RT_BettingObjectProperties bettedobjectproperty=BettedObject.GetComponent<RT_BettingObjectProperties>();
 		if(bettedobjectproperty)
@@ -304,7 +304,7 @@ public class RT_BetSelection : MonoBehaviour {
 			bettedobjectproperty._BettedAmountOnThis+=BettedCoin.GetComponent<RT_CoinProperties>()._CoinAmount;
 			bettedobjectproperty._BettedCoinOnThis.Add(BettedCoin);
 		}else{
-			Debug.Log("UpdateBettingObjectProperTies()...Betted Object Property not Found.....");
+			Debug.Log("UpdateBettingObjectProperties()...Betted Object Property not Found.....");
 		}
 	}
 	void UpdateCoinProperties(GameObject BettedCoin,GameObject BettedObject)
@@ -326,7 +326,7 @@ public class RT_BetSelection : MonoBehaviour {
 		RT_RouletteData._rT_RouletteData._TotalFund-=bettedcoin._CoinAmount;	
 		RT_RouletteData._rT_RouletteData._BettingAmount+=bettedcoin._CoinAmount;	
 	}
-	GameObject InstantiateSeleectedChip(GameObject Chip)
+	GameObject InstantiateSelectedChip(GameObject Chip)
 	{
 		GameObject newchip=Instantiate(Chip) as GameObject;
 		newchip.collider.enabled=false;
@@ -355,9 +355,9 @@ public class RT_BetSelection : MonoBehaviour {
 	}
 	public void ClearAllBet()
 	{
-		RT_BetRemover._rT_BetRemoverIntance.RestoreBettedColliderData(_rT_BetSelectionInstance._ChipContainer);
-		RT_BetRemover._rT_BetRemoverIntance.DestroyAllHiddenCoin(_rT_BetSelectionInstance._ChipContainer);
-		RT_BetRemover._rT_BetRemoverIntance.ClearBetContainer();
+		RT_BetRemover._rT_BetRemoverInstance.RestoreBettedColliderData(_rT_BetSelectionInstance._ChipContainer);
+		RT_BetRemover._rT_BetRemoverInstance.DestroyAllHiddenCoin(_rT_BetSelectionInstance._ChipContainer);
+		RT_BetRemover._rT_BetRemoverInstance.ClearBetContainer();
 	}
 	int BettingAmount(GameObject bettedobject)
 	{

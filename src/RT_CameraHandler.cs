@@ -42,7 +42,7 @@ public class RT_CameraHandler : MonoBehaviour
 				 _EaseType.easeOutQuad,0,false,false,null);
 		
 	}
-	public void ResetCamerea(GameObject RCamera,Vector3 Pos,float Delay,bool status)
+	public void ResetCamera(GameObject RCamera,Vector3 Pos,float Delay,bool status)
 	{
 		RT_RouletteWheelManager._rT_RouletteWheelManager.FadeInScreenGUI(status);
 		Animations.Rotate(RCamera,new  Vector3(52.5f,214f	,0f),new  Vector3(90f,180f,0f),1.5f,Delay,_EaseType.easeOutQuad,0,false,false,delegate(object fun){

@@ -5,19 +5,19 @@ public class RT_HistoryHandler : MonoBehaviour
 	public  GameObject _WinnigNoBgPrefb;
 	public static RT_HistoryHandler _rT_HistoryHandler=null;
 
-	GameObject mWinnigNoBg;
-	GameObject mwiniingNo;
-	GameObject mLatsHistory;
+	GameObject mWinningNoBg;
+	GameObject mWinningNo;
+	GameObject mLastHistory;
 	GUIText[] mHistoryTexts;
 
 	void Start()
 	{
 		_rT_HistoryHandler=this;
 		mHistoryTexts=new GUIText[6];
-		mWinnigNoBg=Instantiate(_WinnigNoBgPrefb)as GameObject;
-		mwiniingNo=mWinnigNoBg.transform.FindChild("WinningNo").gameObject;
-		mwiniingNo.guiText.fontSize=(int)(mwiniingNo.guiText.fontSize*(Screen.height/768f));
-		mwiniingNo.guiText.material.color=new Color(mwiniingNo.guiText.material.color.r,mwiniingNo.guiText.material.color.g,mwiniingNo.guiText.material.color.b,0);
+		mWinningNoBg=Instantiate(_WinnigNoBgPrefb)as GameObject;
+		mWinningNo=mWinningNoBg.transform.FindChild("WinningNo").gameObject;
+		mWinningNo.guiText.fontSize=(int)(mWinningNo.guiText.fontSize*(Screen.height/768f));
+		mWinningNo.guiText.material.color=new Color(mWinningNo.guiText.material.color.r,mWinningNo.guiText.material.color.g,mWinningNo.guiText.material.color.b,0);
 	}
 
 	// Update is called once per frame
@@ -25,7 +25,7 @@ public class RT_HistoryHandler : MonoBehaviour
 	{
 	
 	}
-	public void CreateHiostory(int winningNo,int count)
+	public void CreateHistory(int winningNo,int count)
 	{
 		GUIText[] texts=new GUIText[6];
 		GameObject g=GameObject.Find("GamePlayScreen");
@@ -43,25 +43,25 @@ public class RT_HistoryHandler : MonoBehaviour
 			if(winningNo>=0 && winningNo<=36)
 			{
 				texts[count+1].guiText.text=string.Empty+winningNo;
-				mwiniingNo.guiText.text=string.Empty+winningNo;
+				mWinningNo.guiText.text=string.Empty+winningNo;
 			}
 			else
 			{
 				texts[count+1].guiText.text="00";
-				mwiniingNo.guiText.text="00";
+				mWinningNo.guiText.text="00";
 			}
 			//For Color..
 			SetTextColor(texts[count+1],winningNo);
 
-			mLatsHistory=texts[0].gameObject;
-			mLatsHistory.SetActive(true);
-			mLatsHistory.transform.position=texts[count+1].transform.position;
-			mLatsHistory.guiText.text=texts[count+1].guiText.text;
+			mLastHistory=texts[0].gameObject;
+			mLastHistory.SetActive(true);
+			mLastHistory.transform.position=texts[count+1].transform.position;
+			mLastHistory.guiText.text=texts[count+1].guiText.text;
 			Color tempColor=texts[count+1].guiText.color;
 			texts[count].gameObject.SetActive(true);
 			texts[count+1].gameObject.SetActive(false);
-			mLatsHistory.guiText.color=tempColor;
-			mwiniingNo.guiText.color=texts[count+1].guiText.color;
+			mLastHistory.guiText.color=tempColor;
+			mWinningNo.guiText.color=texts[count+1].guiText.color;
 		}
 		else
 		{
@@ -73,55 +73,55 @@ public class RT_HistoryHandler : MonoBehaviour
 			if(winningNo>=0 && winningNo<=36)
 			{
 				texts[5].guiText.text=string.Empty+winningNo;
-				mwiniingNo.guiText.text=string.Empty+winningNo;
+				mWinningNo.guiText.text=string.Empty+winningNo;
 			}
 			else
 			{
 				texts[5].guiText.text="00";
-				mwiniingNo.guiText.text="00";
+				mWinningNo.guiText.text="00";
 			}
 			//For Color..
 			SetTextColor(texts[5],winningNo);
 
-			mLatsHistory.transform.position=texts[5].transform.position;
-			mLatsHistory.guiText.text=texts[5].guiText.text;
+			mLastHistory.transform.position=texts[5].transform.position;
+			mLastHistory.guiText.text=texts[5].guiText.text;
 			Color tempColor=texts[5].guiText.color;
 			texts[0].gameObject.SetActive(true);
 			texts[5].gameObject.SetActive(false);
-			mLatsHistory.guiText.color=tempColor;
-			mwiniingNo.guiText.color=texts[5].guiText.color;
+			mLastHistory.guiText.color=tempColor;
+			mWinningNo.guiText.color=texts[5].guiText.color;
 		}
 		if(count==0)
 		{
-			Animations.Scale(mLatsHistory,mLatsHistory.transform.localScale,mLatsHistory.transform.localScale+new Vector3(0.04f,0.04f,0),0.5f,0,_EaseType.linear,-1,false,true,null);
+			Animations.Scale(mLastHistory,mLastHistory.transform.localScale,mLastHistory.transform.localScale+new Vector3(0.04f,0.04f,0),0.5f,0,_EaseType.linear,-1,false,true,null);
 		}
 		ShowWinningNo();
 	}
 
-	void SetTextColor(GUIText hitoryText,int wininigno)
+	void SetTextColor(GUIText historyText,int winningNo)
 	{
-		if(wininigno==0 || wininigno==-1)
+		if(winningNo==0 || winningNo==-1)
 		{
-			hitoryText.color=new Color(0f,1f,0f,0);
+			historyText.color=new Color(0f,1f,0f,0);
 		}
-		else if(wininigno==1 || wininigno==3 || wininigno==5 || wininigno==7 || wininigno==9 || wininigno==12 || wininigno==14 || wininigno==16 || wininigno==18 || wininigno==19 || wininigno==21 || wininigno==23 || wininigno==25 || wininigno==27 || wininigno==30 || wininigno==32 || wininigno==34 || wininigno==36)
+		else if(winningNo==1 || winningNo==3 || winningNo==5 || winningNo==7 || winningNo==9 || winningNo==12 || winningNo==14 || winningNo==16 || winningNo==18 || winningNo==19 || winningNo==21 || winningNo==23 || winningNo==25 || winningNo==27 || winningNo==30 || winningNo==32 || winningNo==34 || winningNo==36)
 		{
-			hitoryText.color=new Color(1f,0f,0f,0);
+			historyText.color=new Color(1f,0f,0f,0);
 		}
 		else
 		{
-			hitoryText.color=new Color(0f,0f,0f,0);
+			historyText.color=new Color(0f,0f,0f,0);
 		}
 	}
 	public void ShowWinningNo()
 	{
-		Animations.Fade(mWinnigNoBg,0f,0.5f,0.5f,0f,_EaseType.linear,0,false,false,(arg)=>{HideWinningNo();});
-		Animations.Fade(mwiniingNo,0f,1,0.5f,0f,_EaseType.linear,0,false,false,null);
+		Animations.Fade(mWinningNoBg,0f,0.5f,0.5f,0f,_EaseType.linear,0,false,false,(arg)=>{HideWinningNo();});
+		Animations.Fade(mWinningNo,0f,1,0.5f,0f,_EaseType.linear,0,false,false,null);
 	}
 	public void HideWinningNo()
 	{
-		Animations.Fade(mWinnigNoBg,0.5f,0,0.5f,0.5f,_EaseType.linear,0,false,false,null);
-		Animations.Fade(mwiniingNo,1,0,0.5f,0.5f,_EaseType.linear,0,false,false,(arg)=>{ResetCamera();});
+		Animations.Fade(mWinningNoBg,0.5f,0,0.5f,0.5f,_EaseType.linear,0,false,false,null);
+		Animations.Fade(mWinningNo,1,0,0.5f,0.5f,_EaseType.linear,0,false,false,(arg)=>{ResetCamera();});
 	}
 
 	void ResetCamera()
@@ -129,16 +129,16 @@ public class RT_HistoryHandler : MonoBehaviour
 		RT_RouletteWheelManager._rT_RouletteWheelManager.ResetCamera();
 	}
 
-	public void DisableAnimtionObject()
+	public void DisableAnimationObject()
 	{
 		if(RT_RouletteData._rT_RouletteData.NoOfSpinCount>=1 && RT_RouletteData._rT_RouletteData.NoOfSpinCount<5)
 		{
-			mLatsHistory.SetActive(false);
+			mLastHistory.SetActive(false);
 			mHistoryTexts[RT_RouletteData._rT_RouletteData.NoOfSpinCount].gameObject.SetActive(true);
 		}
 		else if (RT_RouletteData._rT_RouletteData.NoOfSpinCount>=5)
 		{
-			mLatsHistory.SetActive(false);
+			mLastHistory.SetActive(false);
 			mHistoryTexts[5].gameObject.SetActive(true);
 		}
 	}

@@ -154,7 +154,7 @@ public class RT_ObjectInstantiator : MonoBehaviour
 		Animations.Move(mCoinPlaceHolder,mCoinPlaceHolder.transform.position,new Vector3(mCoinPlaceHolder.transform.position.x,mCoinPlaceHolder.transform.position.y,mCoinPlaceHolder.transform.position.z-0.6f),0.5f,0f,_EaseType.linear,0,false,false,(arg)=>{UnParentingCoins();});
 		RT_RouletteWheelManager._rT_RouletteWheelManager.ShowWinningNO();
 	}
-	public void MoveDowCoins()
+	public void MoveDownCoins()
 	{
 		ParentingCoins();
 		Animations.Move(mCoinPlaceHolder,mCoinPlaceHolder.transform.position,new Vector3(mCoinPlaceHolder.transform.position.x,mCoinPlaceHolder.transform.position.y,mCoinPlaceHolder.transform.position.z+0.6f),0.5f,0f,_EaseType.easeOutQuad,0,false,false,(arg)=>{RT_CameraHandler._rT_CameraHandler.CameraMovement(RT_BetSelection._rT_BetSelectionInstance._TableCamera.gameObject);});

@@ -65,7 +65,7 @@ public class RT_ReplaceWithMinimum : MonoBehaviour
 				RT_CoinProperties NewCoinProperties=NewCoin.GetComponent<RT_CoinProperties>();
 				NewCoinProperties._BettedObject=BettedObject;
 				NewCoinProperties._IntialPosition=CoinInitialPos[4-i];
-				RT_BetSelection._rT_BetSelectionInstance.UpdateBettingObjectProperTies(NewCoin,BettedObject);
+				RT_BetSelection._rT_BetSelectionInstance.UpdateBettingObjectProperties(NewCoin,BettedObject);
 				RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Add(NewCoin);
 				
 			}

@@ -225,8 +225,8 @@ public class RT_RouletteData : MonoBehaviour
 	/// <summary>
 	/// Checks for number.
 	/// </summary>
-	/// <param name='BettdedObject'>
-	/// Bettded object.
+	/// <param name='BettedObject'>
+	/// Betted object.
 	/// </param>
 	/// <param name='WinningNo'>
 	/// Winning no.
@@ -237,9 +237,9 @@ public class RT_RouletteData : MonoBehaviour
 	/// <param name='ratio'>
 	/// Ratio.
 	/// </param>
-	public void CheckforNumber(GameObject BettdedObject,int WinningNo,ref int WinningAmount,int ratio)
+	public void CheckforNumber(GameObject BettedObject,int WinningNo,ref int WinningAmount,int ratio)
 	{
-		RT_BettingObjectProperties BOP=BettdedObject.GetComponent<RT_BettingObjectProperties>();
+		RT_BettingObjectProperties BOP=BettedObject.GetComponent<RT_BettingObjectProperties>();
 		if(BOP)
 		{
 			int[] NoList=BOP._NumberList;
@@ -248,7 +248,7 @@ public class RT_RouletteData : MonoBehaviour
 			{
 				if(WinningNo==NoList[i])
 				{
-					CoinOnWinningBet(BettdedObject);
+					CoinOnWinningBet(BettedObject);
 					WinningAmount=WinningAmount+(Amount*ratio);
 					_ActualWinningAmountPerRound+=(Amount*(ratio+1));
 					_TotalWinningAmount+=Amount*ratio;
@@ -376,15 +376,15 @@ public class RT_RouletteData : MonoBehaviour
 	/// <summary>
 	/// Winnings the number indi cation.
 	/// </summary>
-	/// <param name='Indiactor'>
-	/// Indiactor.
+	/// <param name='Indicator'>
+	/// Indicator.
 	/// </param>
 	/// <param name='WinningNoPos'>
 	/// Winning no position.
 	/// </param>
-	private void WinningNumberIndiCation(GameObject Indiactor,Vector3 WinningNoPos)
+	private void WinningNumberIndication(GameObject Indicator,Vector3 WinningNoPos)
 	{
-		Animations.Move(Indiactor,Indiactor.transform.position,WinningNoPos,1.0f,0.0f,_EaseType.linear,0,false,false,null);
+		Animations.Move(Indicator,Indicator.transform.position,WinningNoPos,1.0f,0.0f,_EaseType.linear,0,false,false,null);
 	}
 	
 	

@@ -72,7 +72,7 @@ public class RT_RouletteWheelManager : MonoBehaviour
 				RT_AchivmentHandler.OutSideAchivement(RT_BetSelection._rT_BetSelectionInstance._ChipContainer.ToArray());
 				RT_AchivmentHandler.AmountAchivement(RT_RouletteData._rT_RouletteData._WinningAmountPerRound, RT_RouletteData._rT_RouletteData._BettingAmount);
 				RT_AchivmentHandler.ZeroHeroAchivement(index, RT_RouletteData._rT_RouletteData._WinningAmountPerRound);
-				RT_HistoryHandler._rT_HistoryHandler.CreateHiostory(index,RT_RouletteData._rT_RouletteData.NoOfSpinCount-1);
+				RT_HistoryHandler._rT_HistoryHandler.CreateHistory(index,RT_RouletteData._rT_RouletteData.NoOfSpinCount-1);
 
 				mbSpinStatus = false;
 			}
@@ -132,7 +132,7 @@ public class RT_RouletteWheelManager : MonoBehaviour
 	
 	public void ResetCamera()
 	{
-		RT_CameraHandler._rT_CameraHandler.ResetCamerea(RT_BetSelection._rT_BetSelectionInstance._TableCamera.gameObject,RT_CameraHandler._rT_CameraHandler._CameraGamePlayPosition,0.3f,isWin);
+		RT_CameraHandler._rT_CameraHandler.ResetCamera(RT_BetSelection._rT_BetSelectionInstance._TableCamera.gameObject,RT_CameraHandler._rT_CameraHandler._CameraGamePlayPosition,0.3f,isWin);
 	}
 	
 	

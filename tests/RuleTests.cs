@@ -135,7 +135,7 @@ public class RuleTests : World
 		{
 			GameObject chip = Object.Instantiate(instantiator._Chips[amount == 5 ? 1 : 0]) as GameObject;
 			RT_BetSelection._rT_BetSelectionInstance._ChipContainer.Add(chip);
-			RT_BetSelection._rT_BetSelectionInstance.UpdateBettingObjectProperTies(chip, spot);
+			RT_BetSelection._rT_BetSelectionInstance.UpdateBettingObjectProperties(chip, spot);
 		}
 		replace.CheckforCoinReplacementWithMinimum(properties._BettedAmountOnThis, 5, spot);
 		Assert.Single(properties._BettedCoinOnThis);
@@ -151,7 +151,7 @@ public class RuleTests : World
 	[Fact]
 	public void BetsAreClearedWhenTheSavedFundCannotCoverThemAgain()
 	{
-		RT_BetRemover._rT_BetRemoverIntance = Add<RT_BetRemover>("BetRemover", false);
+		RT_BetRemover._rT_BetRemoverInstance = Add<RT_BetRemover>("BetRemover", false);
 		GameObject spot = Spot("Bet", 10, 7);
 		spot.GetComponent<RT_BettingObjectProperties>()._BettingIsDoneOnThis = true;
 		mData._DozenBetContainer.Add(spot);
@@ -182,9 +182,9 @@ public class RuleTests : World
 		for (int i = 0; i < numbers.Length; i++)
 		{
 			mData.NoOfSpinCount = i;
-			history.DisableAnimtionObject();
+			history.DisableAnimationObject();
 			mData.NoOfSpinCount++;
-			history.CreateHiostory(numbers[i], i);
+			history.CreateHistory(numbers[i], i);
 		}
 		string[] shown = { "2", "0", "00", "5", "36" };
 		for (int i = 0; i < 5; i++)
